@@ -69,7 +69,7 @@ public class Ball_Reverse_move : MonoBehaviour
 		Physics.gravity = new Vector3 (0, -100, 0);
 		// Resets the shared colour choice to 1, the first branch in CheckForMotu and
 		// CheckForPatlu, so every level begins in that colour.
-		BallButtonReverse.color_value = 1;
+		button3d.color_value = 1;
 		rb.WakeUp ();
 
 	}
@@ -295,9 +295,9 @@ public class Ball_Reverse_move : MonoBehaviour
 	void CheckForMotu(string PlatformTag)
 	{
 		// Any one of three sources can select a colour: the saved color_value, the current texture
-		// name, or BallButtonReverse.color_value. The first branch that matches wins, so value 1
+		// name, or button3d.color_value. The first branch that matches wins, so value 1
 		// overrides the others.
-		if (value_of_color == 1 || myRenderer1[0].material.mainTexture.name == "Motu_yellow"||BallButtonReverse.color_value==1) {
+		if (value_of_color == 1 || myRenderer1[0].material.mainTexture.name == "Motu_yellow"||button3d.color_value==1) {
 			
 			// Only the other two colours fail; a matching colour, black or any other tag passes
 			// here.
@@ -336,7 +336,7 @@ public class Ball_Reverse_move : MonoBehaviour
 					Ball_jump.stop_jump = false;
 				}
 			}
-		} else if (value_of_color == 2 || myRenderer1[0].material.mainTexture.name == "Motu_red"||BallButtonReverse.color_value==2) {
+		} else if (value_of_color == 2 || myRenderer1[0].material.mainTexture.name == "Motu_red"||button3d.color_value==2) {
 			if (PlatformTag == "yellow" || PlatformTag == "green") {
 				if(PlayerPrefs.GetInt("sound")==0)
 				{
@@ -378,7 +378,7 @@ public class Ball_Reverse_move : MonoBehaviour
 				}
 				
 			}
-		}else if (value_of_color == 3 || myRenderer1[0].material.mainTexture.name == "Motu_green"||BallButtonReverse.color_value==3) {
+		}else if (value_of_color == 3 || myRenderer1[0].material.mainTexture.name == "Motu_green"||button3d.color_value==3) {
 			if (PlatformTag == "yellow" || PlatformTag == "red") {
 				
 				if(PlayerPrefs.GetInt("sound")==0)
@@ -426,7 +426,7 @@ public class Ball_Reverse_move : MonoBehaviour
 	/// </summary>
 	void CheckForPatlu(string PlatformTag)
 	{
-		if (value_of_color == 1 || myRenderer2[0].material.mainTexture.name == "Patlu_Yellow"||BallButtonReverse.color_value==1) {
+		if (value_of_color == 1 || myRenderer2[0].material.mainTexture.name == "Patlu_Yellow"||button3d.color_value==1) {
 			
 			
 			if (PlatformTag == "red"  || PlatformTag == "green")  {
@@ -462,7 +462,7 @@ public class Ball_Reverse_move : MonoBehaviour
 					Ball_jump.stop_jump = false;
 				}
 			}
-		} else if (value_of_color == 2  || myRenderer2[0].material.mainTexture.name == "Patlu_red"||BallButtonReverse.color_value==2) {
+		} else if (value_of_color == 2  || myRenderer2[0].material.mainTexture.name == "Patlu_red"||button3d.color_value==2) {
 			if (PlatformTag == "yellow" || PlatformTag == "green") {
 				
 				if(PlayerPrefs.GetInt("sound")==0)
@@ -509,7 +509,7 @@ public class Ball_Reverse_move : MonoBehaviour
 				
 				
 			}
-		}else if (value_of_color == 3 || myRenderer2[0].material.mainTexture.name == "Patlu_Green"||BallButtonReverse.color_value==3) {
+		}else if (value_of_color == 3 || myRenderer2[0].material.mainTexture.name == "Patlu_Green"||button3d.color_value==3) {
 			if (PlatformTag == "yellow" || PlatformTag == "red") {
 				
 				if(PlayerPrefs.GetInt("sound")==0)

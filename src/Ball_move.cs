@@ -277,10 +277,10 @@ public class Ball_move : MonoBehaviour
 	/// <summary>
 	/// The branches are tried in the order yellow (1), red (2), green (3), and the first match
 	/// wins. Each branch checks the PlayerPrefs value, the texture name, or
-	/// Ball_Button.color_value, so any one of them that matches selects that colour.
+	/// button3d.color_value, so any one of them that matches selects that colour.
 	/// </summary>
 	void CheckForMotu(string platformTag){
-		if (value_of_color == 1 || myRenderer1 [0].material.mainTexture.name == "Motu_yellow" || Ball_Button.color_value == 1) {
+		if (value_of_color == 1 || myRenderer1 [0].material.mainTexture.name == "Motu_yellow" || button3d.color_value == 1) {
 			// Landing on a platform of its own colour, or on an untagged one, passes silently.
 			if (platformTag == "red" || platformTag == "green") {
 				
@@ -312,7 +312,7 @@ public class Ball_move : MonoBehaviour
 				}
 
 			}
-		} else if (value_of_color == 2 || myRenderer1 [0].material.mainTexture.name == "Motu_red" || Ball_Button.color_value == 2) {
+		} else if (value_of_color == 2 || myRenderer1 [0].material.mainTexture.name == "Motu_red" || button3d.color_value == 2) {
 			if (platformTag == "yellow" || platformTag == "green") {
 				
 				if (PlayerPrefs.GetInt ("sound") == 0) {
@@ -341,7 +341,7 @@ public class Ball_move : MonoBehaviour
 				}
 
 			}
-		} else if (value_of_color == 3 || myRenderer1 [0].material.mainTexture.name == "Motu_green" || Ball_Button.color_value == 3) {
+		} else if (value_of_color == 3 || myRenderer1 [0].material.mainTexture.name == "Motu_green" || button3d.color_value == 3) {
 			if (platformTag == "red" || platformTag == "yellow") {
 			
 				if (PlayerPrefs.GetInt ("sound") == 0) {
@@ -375,7 +375,7 @@ public class Ball_move : MonoBehaviour
 	void CheckForPatlu(string platformTag){
 		// The texture names here differ in case from Motu's ("Patlu_Yellow" against
 		// "Motu_yellow"), and the comparison is case-sensitive.
-		if (value_of_color == 1 || myRenderer2 [0].material.mainTexture.name == "Patlu_Yellow" || Ball_Button.color_value == 1) {
+		if (value_of_color == 1 || myRenderer2 [0].material.mainTexture.name == "Patlu_Yellow" || button3d.color_value == 1) {
 			if (platformTag == "red" || platformTag == "green") {
 				
 				if (PlayerPrefs.GetInt ("sound") == 0) {
@@ -403,7 +403,7 @@ public class Ball_move : MonoBehaviour
 				}
 
 			}
-		} else if (value_of_color == 2 || myRenderer2 [0].material.mainTexture.name == "Patlu_red" || Ball_Button.color_value == 2) {
+		} else if (value_of_color == 2 || myRenderer2 [0].material.mainTexture.name == "Patlu_red" || button3d.color_value == 2) {
 			if (platformTag == "yellow" || platformTag == "green") {
 				
 				if (PlayerPrefs.GetInt ("sound") == 0) {
@@ -432,7 +432,7 @@ public class Ball_move : MonoBehaviour
 				}
 
 			}
-		} else if (value_of_color == 3 || myRenderer2 [0].material.mainTexture.name == "Patlu_Green" || Ball_Button.color_value == 3) {
+		} else if (value_of_color == 3 || myRenderer2 [0].material.mainTexture.name == "Patlu_Green" || button3d.color_value == 3) {
 			if (platformTag == "red" || platformTag == "yellow") {
 				
 				if (PlayerPrefs.GetInt ("sound") == 0) {

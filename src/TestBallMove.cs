@@ -107,7 +107,7 @@ public class TestBallMove : MonoBehaviour {
 		// repeatedly.
 		value_of_color = PlayerPrefs.GetInt ("color_value");
 
-		if (value_of_color == 1||myRenderer.material.mainTexture.name=="fox yellow"||Ball_Button.color_value==1) {
+		if (value_of_color == 1||myRenderer.material.mainTexture.name=="fox yellow"||button3d.color_value==1) {
 			if (col.gameObject.tag == "red" || col.gameObject.tag == "green") {
 				print ("yellow");
 				platform_script.stop_platform = false;
@@ -117,7 +117,7 @@ public class TestBallMove : MonoBehaviour {
 				Platform6.stop_platform = false;
 				levelfail_anim.SetTrigger ("down");
 			}
-		} else if (value_of_color == 2 ||myRenderer.material.mainTexture.name=="foxRed"||Ball_Button.color_value==2) {
+		} else if (value_of_color == 2 ||myRenderer.material.mainTexture.name=="foxRed"||button3d.color_value==2) {
 			if (col.gameObject.tag == "yellow" || col.gameObject.tag == "green") {
 				platform_script.stop_platform = false;
 				Platform1.stop_platform = false;
@@ -127,7 +127,7 @@ public class TestBallMove : MonoBehaviour {
 				print ("blue");
 				levelfail_anim.SetTrigger ("down");
 			}
-		} else if (value_of_color == 3 ||myRenderer.material.mainTexture.name=="fox green"||Ball_Button.color_value==3) {
+		} else if (value_of_color == 3 ||myRenderer.material.mainTexture.name=="fox green"||button3d.color_value==3) {
 			if (col.gameObject.tag == "red" || col.gameObject.tag == "yellow") {
 				platform_script.stop_platform = false;
 				Platform1.stop_platform = false;

@@ -23,7 +23,7 @@ public class jump_color3d : MonoBehaviour {
 	{	
 	
 			// Jumps only while the player is grounded.
-			if (player_color3d.move_up) {
+			if (TestPlayer.move_up) {
 
 			if (PlayerPrefs.GetInt ("sound") == 0) {
 				jumpSound.Play ();
