@@ -137,13 +137,13 @@ namespace UnityEngine
 			foreach (var go in Live ())
 				AwakeTree (go);
 			foreach (var b in Behaviours ())
-				if (!b.started && b.awoken) {
+				if (!b.started && b.awoken && Running (b)) {
 					b.started = true;
 					Call (b, "Start");
 				}
 			if (Time.timeScale > 0) {
 				foreach (var b in Behaviours ())
-					if (b.started) Call (b, "FixedUpdate");
+					if (b.started && Running (b)) Call (b, "FixedUpdate");
 				foreach (var c in contacts.ToList ()) {
 					if (c.a.destroyed || c.b.destroyed || !c.a.activeInHierarchy || !c.b.activeInHierarchy) {
 						contacts.Remove (c);
@@ -163,11 +163,11 @@ namespace UnityEngine
 				}
 			}
 			foreach (var b in Behaviours ())
-				if (b.started) Call (b, "Update");
+				if (b.started && Running (b)) Call (b, "Update");
 			foreach (var b in Behaviours ())
 				b.StepCoroutines ();
 			foreach (var b in Behaviours ())
-				if (b.started) Call (b, "LateUpdate");
+				if (b.started && Running (b)) Call (b, "LateUpdate");
 
 			foreach (var d in destroyQueue.ToList ())
 				if (d.at <= Time.time) {
@@ -189,6 +189,12 @@ namespace UnityEngine
 		static List<GameObject> Live ()
 		{
 			return objects.Where (g => !g.destroyed && g.activeInHierarchy).ToList ();
+		}
+
+		/// <summary>Still active and enabled: an earlier call this frame may have turned it off.</summary>
+		static bool Running (MonoBehaviour b)
+		{
+			return b.enabled && !b.destroyed && b.gameObject.activeInHierarchy;
 		}
 
 		static List<MonoBehaviour> Behaviours ()
