@@ -152,6 +152,7 @@ namespace Play
 				output.WriteLine (button.name + " has no " + method);
 				return;
 			}
+			Engine.StartPending ();
 			Engine.Call (script, method);
 			Engine.Frame ();
 		}

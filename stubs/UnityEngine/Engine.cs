@@ -19,6 +19,7 @@ namespace UnityEngine
 		static readonly List<(Object obj, float at)> destroyQueue = new List<(Object, float)> ();
 		static readonly List<(GameObject a, GameObject b)> contacts = new List<(GameObject, GameObject)> ();
 		internal static string pendingScene;
+		static double scaledTime;
 
 		/// <summary>Where print, Debug.Log and the stand-in services write.</summary>
 		public static TextWriter Out = Console.Out;
@@ -52,6 +53,10 @@ namespace UnityEngine
 			quit = false;
 			openedUrls.Clear ();
 			Time.timeScale = 1f;
+			Time.time = Time.deltaTime = 0;
+			Time.frameCount = 0;
+			scaledTime = 0;
+			Physics.gravity = new Vector3 (0, -9.81f, 0);
 		}
 
 		public static IEnumerable<GameObject> Objects { get { return objects.Where (g => !g.destroyed); } }
@@ -131,16 +136,11 @@ namespace UnityEngine
 		public static void Frame ()
 		{
 			Time.deltaTime = FrameTime * Time.timeScale;
-			Time.time += Time.deltaTime;
+			scaledTime += Time.deltaTime;
+			Time.time = (float)scaledTime;
 			Time.frameCount++;
 
-			foreach (var go in Live ())
-				AwakeTree (go);
-			foreach (var b in Behaviours ())
-				if (!b.started && b.awoken && Running (b)) {
-					b.started = true;
-					Call (b, "Start");
-				}
+			StartPending ();
 			if (Time.timeScale > 0) {
 				foreach (var b in Behaviours ())
 					if (b.started && Running (b)) Call (b, "FixedUpdate");
@@ -184,6 +184,18 @@ namespace UnityEngine
 				pendingScene = null;
 				LoadNow (name);
 			}
+		}
+
+		/// <summary>Awake and Start for what is new or newly active, before any input or Update reaches it.</summary>
+		public static void StartPending ()
+		{
+			foreach (var go in Live ())
+				AwakeTree (go);
+			foreach (var b in Behaviours ())
+				if (!b.started && b.awoken && Running (b)) {
+					b.started = true;
+					Call (b, "Start");
+				}
 		}
 
 		static List<GameObject> Live ()
