@@ -88,7 +88,7 @@ public class Reverse_Demo : MonoBehaviour {
 		else if (PlayerPrefs.GetInt ("PlayerSelected") == 2 &&motu != null && patlu != null) {
 			
 			if (PlayerPrefs.GetInt ("sound") == 0) {
-				if (!MotuSound.isPlaying) {
+				if (MotuSound.isPlaying) {
 					MotuSound.Stop ();
 				}
 				if (!PlayAreaSound.isPlaying) {
