@@ -14,12 +14,13 @@ public class TestJump : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		
+		rb = GameObject.FindGameObjectWithTag ("Player").GetComponent <Rigidbody> ();
+		count = 1;
 	}
 	void OnMouseDown()
 	{
 			rb.useGravity = false;
-			// count starts at 0, so the first tap is odd and flips down.
+			// count starts at 1, so the first tap is even and flips up.
 			count++;
 
 			if (count % 2 == 0) {
