@@ -95,6 +95,7 @@ namespace Play
 					Click (Need (a [1]), a [2]);
 					return;
 				case "touch":
+					Engine.StartPending ();
 					Engine.Touch (Need (a [1]), Need (a [2]));
 					Engine.Frame ();
 					return;

@@ -271,7 +271,7 @@ namespace UnityEngine
 
 		internal static void Destroy (Object obj, float delay)
 		{
-			if (obj is null || obj.destroyed)
+			if (obj is null || obj.destroyed || destroyQueue.Exists (d => d.obj == obj && d.at <= Time.time + delay))
 				return;
 			destroyQueue.Add ((obj, Time.time + delay));
 		}

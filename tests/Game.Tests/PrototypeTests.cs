@@ -47,8 +47,9 @@ namespace Game.Tests
 			game.Run ("touch player endpoint");
 			Assert.False (Find ("player").activeSelf);
 			Assert.Equal ("down", Trigger ("win"));
-			game.Run ("click Back_To_Main Back_To_Main", "click Exit_game Exit_game");
-			Assert.Contains ("newLevelPage", game.Output.ToString ());
+			game.Run ("click Back_To_Main Back_To_Main");
+			Assert.Equal ("newLevelPage", Scene);
+			new Game ("BW_2D").Run ("click Exit_game Exit_game");
 			Assert.True (Engine.quit);
 			foreach (var fail in new[] { "black", "boundary" }) {
 				new Game ("BW_2D").Run ("touch player " + fail, "wait 1");
