@@ -48,7 +48,7 @@ namespace Game.Tests
 			Assert.True (Find ("start_btn").activeSelf);
 			game.Run ("click start_btn startAfterHelp_click");
 			Assert.Equal (1, Pref ("helpover"));
-			Assert.True (Scene == "BW_3D" || game.Output.ToString ().Contains ("no layout for scene BW_3D"));
+			Assert.Equal ("BW_3D", Scene);
 		}
 
 		[Fact]
