@@ -166,8 +166,6 @@ namespace UnityEngine
 				if (b.started && Running (b)) Call (b, "Update");
 			foreach (var b in Behaviours ())
 				b.StepCoroutines ();
-			foreach (var b in Behaviours ())
-				if (b.started && Running (b)) Call (b, "LateUpdate");
 
 			foreach (var d in destroyQueue.ToList ())
 				if (d.at <= Time.time) {
@@ -354,12 +352,6 @@ namespace UnityEngine
 				return copy;
 			}
 			return value;
-		}
-
-		/// <summary>Contacts reported by the host, for the host's own display.</summary>
-		public static bool Touching (GameObject a, GameObject b)
-		{
-			return contacts.Any (c => (c.a == a && c.b == b) || (c.a == b && c.b == a));
 		}
 	}
 }
