@@ -98,6 +98,7 @@ public class JetPower : MonoBehaviour
         player.GetComponent<Animator>().SetTrigger("motubackrun");
         player.GetComponent<Animator>().SetTrigger("jump_up");
         pause_bw3d.IsPaused = false;
+        power_click.GetComponent<BoxCollider>().enabled = true;
     }
 
 
@@ -135,7 +136,6 @@ public class JetPower : MonoBehaviour
                 jetRelease.Stop();
                 smoke.Play();
                 player.GetComponent<Animator>().SetTrigger("jetdown");
-                power_click.GetComponent<BoxCollider>().enabled = true;
                 isSamosaBar = false;
             }
 
@@ -215,7 +215,7 @@ public class JetPower : MonoBehaviour
             }
             smoke.Stop();
             Script2.wait_time = 2.3f;
-            // The power button ignores clicks until the bar empties.
+            // The power button ignores clicks until the landing ends.
             power_click.GetComponent<BoxCollider>().enabled = false;
             player.transform.position = Vector3.Lerp(player.transform.position, transform.position, 0.09f);
 

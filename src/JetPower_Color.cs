@@ -103,6 +103,7 @@ public class JetPower_Color : MonoBehaviour
         player.GetComponent<Animator>().SetTrigger("motubackrun");
         player.GetComponent<Animator>().SetTrigger("jump_up");
         pause_color3d.isPaused = false;
+        power_click.GetComponent<BoxCollider>().enabled = true;
         yield return new WaitForSeconds(1);
         isJetEnds = true;
     } 
@@ -144,7 +145,6 @@ public class JetPower_Color : MonoBehaviour
                 jetRelease.Stop();
                 smoke.Play();
                 player.GetComponent<Animator>().SetTrigger("jetdown");
-                power_click.GetComponent<BoxCollider>().enabled = true;
                 isSamosaBar = false;
             }
 
@@ -229,7 +229,7 @@ public class JetPower_Color : MonoBehaviour
             }
             smoke.Stop();
             TestColorSpawn.wait_time = 2.3f;
-            // The power button ignores clicks until the bar empties.
+            // The power button ignores clicks until the landing ends.
             power_click.GetComponent<BoxCollider>().enabled = false;
             player.transform.position = Vector3.Lerp(player.transform.position, transform.position, 0.09f);
 

@@ -37,8 +37,8 @@ public class Platform5 : MonoBehaviour
 		{
 			transform.position = new Vector3(transform.position.x-displace_by*Time.deltaTime,transform.position.y,transform.position.z);
 		}
-		// Unlike Platform1 and Platform6, this also waits while pause_color3d is paused.
-		if(transform.position.x<-30 && PlayerPrefs.GetInt("hint2_stop")==0  && !pause_color3d.isPaused && !flg && !Ball_move.isfailed)
+		// Unlike Platform1 and Platform6, this also waits while Pause_Forward is paused.
+		if(transform.position.x<-30 && PlayerPrefs.GetInt("hint2_stop")==0  && !Pause_Forward.isPaused_frwrd && !flg && !Ball_move.isfailed)
 		{
 			stop_platform = false;
 			hint2down =true;

@@ -151,6 +151,7 @@ public class player_move3d : MonoBehaviour {
 		Script2.isInstantiate = false;
 		colorChange.GetComponent<BoxCollider> ().enabled = true;
 		jump.GetComponent<BoxCollider> ().enabled = true;
+		power_click.GetComponent<BoxCollider> ().enabled = true;
 		pause.GetComponent<BoxCollider> ().enabled = true;
 		PlayerPrefs.SetInt ("help_anim_call", 1);
 		jump_bw_3d.stop_doubleClick = false;

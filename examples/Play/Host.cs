@@ -138,23 +138,27 @@ namespace Play
 			return Find (name) ?? throw new HostError ("no object " + name);
 		}
 
-		/// <summary>NGUI's part: the button calls the method on its script, if it is active and its collider on.</summary>
+		/// <summary>NGUI's part: the button calls the method on its script, else on each of its OnClick
+		/// targets whose object is active, if it is active and its collider on.</summary>
 		void Click (GameObject button, string method)
 		{
+			Engine.StartPending ();
 			var col = button.GetComponent<Collider> ();
 			if (!button.activeInHierarchy || (col != null && !col.enabled)) {
 				output.WriteLine (button.name + " does not take clicks now");
 				return;
 			}
-			var scripts = Engine.ComponentsOf (button).OfType<MonoBehaviour> ().ToList ();
-			scripts.AddRange (scripts.OfType<OnClick> ().Select (c => c.target).ToList ());
-			var script = scripts.FirstOrDefault (b => b.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null);
-			if (script == null) {
+			bool Has (MonoBehaviour b) { return b.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null; }
+			var own = Engine.ComponentsOf (button).OfType<MonoBehaviour> ().ToList ();
+			var scripts = own.Where (Has).Take (1).ToList ();
+			if (scripts.Count == 0)
+				scripts = own.OfType<OnClick> ().Select (c => c.target).Where (t => t.gameObject.activeInHierarchy && Has (t)).ToList ();
+			if (scripts.Count == 0) {
 				output.WriteLine (button.name + " has no " + method);
 				return;
 			}
-			Engine.StartPending ();
-			Engine.Call (script, method);
+			foreach (var script in scripts)
+				Engine.Call (script, method);
 			Engine.Frame ();
 		}
 

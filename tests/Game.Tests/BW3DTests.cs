@@ -86,10 +86,10 @@ namespace Game.Tests
 			game.Run ("tap jump", "tap jump", "wait 1");
 			Assert.Equal (score, Score);
 			Assert.Equal (3, Pref ("Save_Samosa"));
-			game.Run ("click motuPlayer ClickBubbleHelp", "wait 2");
+			game.Run ("click BubbleHelp ClickBubbleHelp", "wait 2");
 			Assert.True (Find ("JetHelp").activeSelf);
 			Assert.False (Find ("BubbleHelp").activeSelf);
-			game.Run ("click motuPlayer ClickJetHelp");
+			game.Run ("click JetHelp ClickJetHelp");
 			Assert.Equal (1, Pref ("help_anim_call"));
 
 			game.Run ("tap jump", "tap jump", "wait 1");
@@ -116,6 +116,14 @@ namespace Game.Tests
 			game.Run ("tap jump", "tap jump", "wait 1");
 			Assert.False (Get<Rigidbody> ("motuPlayer").isKinematic);
 			Assert.False (Find ("jet1").activeSelf);
+		}
+
+		[Fact] // issue 14
+		public void AfterTheFirstRunHelpTheBubbleButtonTakesClicks ()
+		{
+			Play ("patlu", helpSeen: false).Run ("wait 4", "click BubbleHelp ClickBubbleHelp", "wait 2", "click JetHelp ClickJetHelp", "click power_click PowerUp");
+			Assert.Equal (1, Pref ("help_anim_call"));
+			Assert.Equal (4, Pref ("Save_Bubble"));
 		}
 
 		[Fact]

@@ -128,7 +128,7 @@ namespace Game.Tests
 		public void TapJumpsAndADoubleTapFliesTheJetUntilTheBarIsEmpty ()
 		{
 			var game = Colour ().Run ("tap jump");
-			Assert.True (Get<Rigidbody> ("motuPlayer").velocity.y > 0);
+			Assert.Equal (8, Get<Rigidbody> ("motuPlayer").velocity.y);
 			Assert.Equal ("jump_up", Get<Animator> ("motuPlayer").lastTrigger);
 			Assert.Equal (3, Pref ("SamosaCount_Color"));
 			game.Run ("wait 7", "tap jump", "tap jump", "leave motuPlayer base", "wait 1");
@@ -143,8 +143,9 @@ namespace Game.Tests
 			Assert.NotNull (Find ("jetbasePiece"));
 			Assert.Equal (0, Get<UISprite> ("samosa_bar").fillAmount);
 			Assert.False (Find ("motu_jet").activeSelf);
-			game.Run ("wait 1.5");
+			game.Run ("wait 1.5", "click Bubble PowerUp");
 			Assert.False (Get<Rigidbody> ("motuPlayer").isKinematic);
+			Assert.Equal (4, Pref ("Save_Bubble_Color")); // the bubble button takes clicks after the landing
 		}
 
 		[Fact]
@@ -190,6 +191,13 @@ namespace Game.Tests
 			Assert.False (Get<SpriteRenderer> ("motu_bubble").enabled);
 			Land (game, "red");
 			Assert.True (Lost);
+		}
+
+		[Fact] // issue 15
+		public void AReplayAfterABubbleLeavesTheJetFree ()
+		{
+			var game = Colour ().Run ("click Bubble PowerUp", "wait 31", "click pause Pause", "click pause Replay", "wait 0.1", "touch motuPlayer base", "wait 7", "tap jump", "tap jump");
+			Assert.Equal (2, Pref ("SamosaCount_Color"));
 		}
 
 		[Fact]

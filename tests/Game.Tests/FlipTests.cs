@@ -145,6 +145,29 @@ namespace Game.Tests
 			Assert.False (Get<AudioSource> ("PlayAreaSound").isPlaying);
 		}
 
+		[Fact] // issue 15
+		public void RollBallShowsTheChosenCharacterAndItTakesTheColour ()
+		{
+			Level (1, 2).Run ("click Red Change_Red");
+			Assert.False (Find ("motuFlip").activeSelf);
+			Assert.True (Find ("patluFlip").activeSelf);
+			Assert.True (Get<AudioSource> ("PlayAreaSound").isPlaying);
+			Assert.All (Get<Renderer> ("patluFlipPart4").materials, m => Assert.Equal ("Patlu_red", m.mainTexture.name));
+			Assert.Equal ("Motu_yellow", Get<Renderer> ("motuFlip").material.mainTexture.name);
+		}
+
+		[Fact] // issue 14
+		public void AColourModePauseAndHomeDoNotHoldHint2 ()
+		{
+			var game = new Game ("newModeScene");
+			PlayerPrefs.SetInt ("PlayerSelected", 1);
+			PlayerPrefs.SetInt ("Score_Mode1", 1);
+			PlayerPrefs.SetInt ("Score_Mode2", 1);
+			game.Run ("click Color_3d Color_3d", "wait 0.1", "click pause Pause", "click pause Home", "tap motu", "click characters AfterMotuJump", "wait 1",
+				"click FlipMode FlipMode", "wait 0.1", "click 1 Load_level1", "wait 2.2", "click hint1 hint1_moveup", "wait 1");
+			Assert.Equal ("hintdown", Get<Animator> ("hint2").lastTrigger);
+		}
+
 		[Fact]
 		public void TheFirstContactsAreGraceBeforeTheColourCheck ()
 		{

@@ -59,18 +59,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Scene1FlipsGravityOnSpaceAndScrollsUntilTheBoundary ()
+		public void Scene1FlipsOnSpaceOrATapAndScrollsUntilTheBoundary ()
 		{
 			new Game ("scene1").Run ("key Space");
-			Assert.Equal (100, Physics.gravity.y);
 			Assert.Equal ("upRotation", Trigger ("player"));
 			var game = new Game ("scene1").Run ("tap Jump_touch");
 			Assert.Equal ("moveup", Trigger ("player"));
+			Assert.Equal (300, Physics.gravity.y); // the tap's gravity holds
 			game.Run ("wait 1");
 			Assert.True (Find ("platform1").transform.position.x < -3);
-			game.Run ("key Space", "touch player boundary", "wait 0.1");
+			game.Run ("tap Jump_touch", "touch player boundary", "wait 0.1");
 			Assert.Equal ("down", Trigger ("levelfailed"));
-			Assert.Equal (-100, Physics.gravity.y);
+			Assert.Equal (-20, Physics.gravity.y);
 		}
 
 		[Fact]

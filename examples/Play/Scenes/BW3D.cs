@@ -53,8 +53,8 @@ namespace Play
 			var pauseButton = Widget ("pause", "pause", null, 6, 4).Box ();
 			Obj ("help_bw");
 			var helps = Obj ("Helps");
-			Obj ("BubbleHelp", 0, 0, 0, helps).Inactive ();
-			Obj ("JetHelp", 0, 0, 0, helps).Inactive ();
+			var bubbleHelp = Obj ("BubbleHelp", 0, 0, 0, helps).Box ().Inactive ();
+			var jetHelp = Obj ("JetHelp", 0, 0, 0, helps).Box ().Inactive ();
 			Obj ("UnLock_Mode2", 10);
 
 			var clickSound = Audio ("buttonSound");
@@ -82,6 +82,11 @@ namespace Play
 					p.power_click = powerClick;
 					p.pause = pauseButton;
 				});
+			// The help panels' buttons call both characters' player_move3d; only the shown one is active.
+			foreach (var player in new[] { motu, patlu }) {
+				bubbleHelp.With<OnClick> (c => c.target = player.Get<player_move3d> ());
+				jetHelp.With<OnClick> (c => c.target = player.Get<player_move3d> ());
+			}
 			jump.With<jump_bw_3d> (j => {
 				j.motu = motu;
 				j.patlu = patlu;

@@ -52,11 +52,12 @@ namespace Play
 					j.patlu = patlu;
 					j.upforce = 8;
 					j.jumpSound = j.GetComponent<AudioSource> ();
-				})
-				.With<jump_color3d> (j => {
-					j.up_speed = 8;
-					j.jumpSound = j.GetComponent<AudioSource> ();
 				});
+			// jump_color3d's own tap area.
+			Obj ("jump_color3d", -5, -4).Box ().With<AudioSource> ().With<jump_color3d> (j => {
+				j.up_speed = 8;
+				j.jumpSound = j.GetComponent<AudioSource> ();
+			});
 			var bubble = Obj ("Bubble", 6, -4).Box ();
 			var pauseButton = Obj ("pause", 7, 4).Box ().With<AudioSource> ();
 			var samosaBar = Widget ("samosa_bar", "bar", null, 0, 4.5f);
@@ -85,6 +86,7 @@ namespace Play
 				b.powerParticle = Obj ("powerParticle").With<ParticleSystem> ().Prefab ();
 				b.getBubbleParticle = Obj ("getBubbleParticle").With<ParticleSystem> ().Prefab ();
 				b.power_bar = Widget ("power_bar", "bar", null, 0, 4);
+				b.power_bar.Get<UISprite> ().fillAmount = 0; // held empty until a bubble is used
 				b.motu = motu;
 				b.patlu = patlu;
 				b.BubbleCountLabel = Label ("BubbleCountLabel", "", null, 6, -3).Get<UILabel> ();

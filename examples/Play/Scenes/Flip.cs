@@ -22,9 +22,8 @@ namespace Play
 
 		public static void RollBall ()
 		{
-			// No script here picks the character, so the scene holds the chosen one.
-			bool patlu = PlayerPrefs.GetInt ("PlayerSelected") == 2;
-			var menu = FlipLevel<Ball_move, Pause_Forward> (!patlu, patlu);
+			// Reverse_Demo with no platform sets: levels 1-10 spawn none.
+			var menu = FlipLevel<Ball_move, Pause_Forward> (new GameObject[0]);
 			Obj ("hand", tag: "hand").With<Animator> ();
 			Obj ("hand_blue", tag: "hand_blue").With<Animator> ();
 			var hints = new GameObject[4];
@@ -48,8 +47,17 @@ namespace Play
 					Obj (tag, 0, 0, 0, sets [i], tag).Box ();
 				sets [i].Prefab ();
 			}
+			FlipLevel<Ball_Reverse_move, pauseReverse> (sets);
+		}
+
+		/// <summary>What both flip levels hold: Reverse_Demo with these platform sets, its cloud and
+		/// music, the two characters with the move script M and each its colour buttons' button3d, the
+		/// tap area, the pause button and its panel with script P, the end panels and the boundary.
+		/// Returns the panel's script.</summary>
+		static P FlipLevel<M, P> (GameObject[] platformSets) where M : MonoBehaviour where P : MonoBehaviour
+		{
 			var demo = Obj ("Reverse_Demo").With<Reverse_Demo> (d => {
-				d.platforms = sets;
+				d.platforms = platformSets;
 				d.cloud = Obj ("cloud").Prefab ();
 				d.cloud_pos = Obj ("cloud_pos", 0, 8).transform;
 				d.MotuSound = Obj ("MotuSound").With<AudioSource> ().Get<AudioSource> ();
@@ -58,17 +66,6 @@ namespace Play
 			// Both play on awake; Reverse_Demo keeps the chosen character's music.
 			demo.MotuSound.Play ();
 			demo.PlayAreaSound.Play ();
-			// Both placed; Reverse_Demo hides the one not chosen.
-			FlipLevel<Ball_Reverse_move, pauseReverse> (true, true);
-			demo.motu = Find ("motuFlip");
-			demo.patlu = Find ("patluFlip");
-		}
-
-		/// <summary>What both flip levels hold: the two characters (those shown active) with the move
-		/// script M, the tap area, the colour buttons of the chosen character, the pause button and
-		/// its panel with script P, the end panels and the boundary. Returns the panel's script.</summary>
-		static P FlipLevel<M, P> (bool motuShown, bool patluShown) where M : MonoBehaviour where P : MonoBehaviour
-		{
 			var transparent = Widget ("Transparent");
 			transparent.Get<UISprite> ().enabled = false;
 			foreach (var name in new[] { "ButtonSound", "jumpSound", "WrongColorSound", "gapFallingSound", "ColorTransformSound" })
@@ -84,10 +81,9 @@ namespace Play
 
 			var motuParts = FlipParts ("motuFlip", "Motu_yellow");
 			var patluParts = FlipParts ("patluFlip", "Patlu_Yellow");
-			var motu = motuParts [0].gameObject;
-			var patlu = patluParts [0].gameObject;
-			motu.SetActive (motuShown);
-			patlu.SetActive (patluShown);
+			// Both placed; Reverse_Demo, laid out before them, hides the one not chosen.
+			var motu = demo.motu = motuParts [0].gameObject;
+			var patlu = demo.patlu = patluParts [0].gameObject;
 			foreach (var character in new[] { motu, patlu }) {
 				var move = character.AddComponent<M> ();
 				Set (move, "transparent", transparent);
@@ -106,18 +102,18 @@ namespace Play
 				j.jumpSound = Find ("jumpSound").Get<AudioSource> ();
 			});
 
-			bool patluColours = PlayerPrefs.GetInt ("PlayerSelected") == 2;
-			var colours = Obj ("colours").With<button3d> (b => {
-				b.myRenderer = patluColours ? patluParts : motuParts;
-				b.textures = patluColours
-					? new[] { Tex ("Patlu_Yellow"), Tex ("Patlu_red"), Tex ("Patlu_Green") }
-					: new[] { Tex ("Motu_yellow"), Tex ("Motu_red"), Tex ("Motu_green") };
-				b.ColorTransformSound = Find ("ColorTransformSound").Get<AudioSource> ();
-				b.buttonSound = buttonSound;
-			}).Get<button3d> ();
-			Button ("Yellow", colours, null, -8, -4);
-			Button ("Red", colours, null, -7, -4);
-			Button ("Green", colours, null, -6, -4);
+			// Each colour button calls both characters' button3d; only the shown one is active.
+			foreach (var (character, parts, textures) in new[] {
+				(motu, motuParts, new[] { Tex ("Motu_yellow"), Tex ("Motu_red"), Tex ("Motu_green") }),
+				(patlu, patluParts, new[] { Tex ("Patlu_Yellow"), Tex ("Patlu_red"), Tex ("Patlu_Green") }) })
+				character.With<button3d> (b => {
+					b.myRenderer = parts;
+					b.textures = textures;
+					b.ColorTransformSound = Find ("ColorTransformSound").Get<AudioSource> ();
+					b.buttonSound = buttonSound;
+				});
+			foreach (var (name, x) in new[] { ("Yellow", -8f), ("Red", -7f), ("Green", -6f) })
+				Button (name, motu.Get<button3d> (), null, x, -4).With<OnClick> (c => c.target = patlu.Get<button3d> ());
 
 			Set (menu, "buttonSound", buttonSound);
 			Set (menu, "pause", menu.gameObject);

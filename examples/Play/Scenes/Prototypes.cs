@@ -72,9 +72,10 @@ namespace Play
 
 		public static void scene1 ()
 		{
-			// Jump_touch and New_Player both set Physics.gravity every frame; New_Player updates last here.
-			Obj ("Jump_touch", 0, -4).Box ().With<Jump_touch> ();
 			Obj ("player", -3, 0, 0, tag: "Player").Box ().With<Animator> ().With<New_Player> ();
+			// Laid out after the player: Jump_touch and New_Player both set Physics.gravity every frame,
+			// and the tap's, written last, is the one that holds.
+			Obj ("Jump_touch", 0, -4).Box ().With<Jump_touch> ();
 			Obj ("levelfailed", 0, 8).With<Animator> ();
 			for (int i = 0; i < 3; i++)
 				Obj ("platform" + (i + 1), 4 * i, -2).Box ().With<PlatformScript1> (p => p.displace_by = 3);
