@@ -174,9 +174,11 @@ namespace Play
 			var sprite = go.GetComponent<UISprite> ();
 			if (sprite != null) parts.Add ("spriteName=" + sprite.spriteName + " fillAmount=" + sprite.fillAmount.ToString ("0.###", CultureInfo.InvariantCulture) + " enabled=" + sprite.enabled);
 			var sr = go.GetComponent<SpriteRenderer> ();
-			if (sr != null) parts.Add ("sprite=" + (sr.sprite == null ? "none" : sr.sprite.name) + (sr.flipY ? " flipY" : ""));
+			if (sr != null) parts.Add ("sprite=" + (sr.sprite == null ? "none" : sr.sprite.name) + (sr.flipY ? " flipY" : "") + " enabled=" + sr.enabled);
 			var renderer = go.GetComponent<Renderer> ();
-			if (renderer != null && !(renderer is SpriteRenderer)) parts.Add ("texture=" + (renderer.material.mainTexture == null ? "none" : renderer.material.mainTexture.name) + " color=" + renderer.material.color);
+			if (renderer != null && !(renderer is SpriteRenderer)) parts.Add ("texture=" + string.Join (",", renderer.materials.Select (m => m.mainTexture == null ? "none" : m.mainTexture.name)) + " color=" + renderer.material.color);
+			var particles = go.GetComponent<ParticleSystem> ();
+			if (particles != null) parts.Add ("particles=" + (particles.isPlaying ? "playing" : "stopped") + " startColor=" + particles.startColor);
 			var anim = go.GetComponent<Animator> ();
 			if (anim != null) parts.Add ("trigger=" + (anim.lastTrigger ?? "none"));
 			var rb = go.GetComponent<Rigidbody> ();

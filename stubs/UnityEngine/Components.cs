@@ -16,8 +16,11 @@ namespace UnityEngine
 		public bool isKinematic;
 		public bool useGravity = true;
 
+		/// <summary>A kinematic body takes no forces.</summary>
 		public void AddForce (Vector3 force, ForceMode mode = ForceMode.Force)
 		{
+			if (isKinematic)
+				return;
 			if (mode == ForceMode.Impulse)
 				velocity += force / mass;
 			else if (mode == ForceMode.VelocityChange)

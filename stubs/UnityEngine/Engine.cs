@@ -184,16 +184,21 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Awake and Start for what is new or newly active, before any input or Update reaches it.</summary>
+		/// <summary>Awake and Start for what is new or newly active, before any input or Update reaches it;
+		/// again for what a Start switched on.</summary>
 		public static void StartPending ()
 		{
-			foreach (var go in Live ())
-				AwakeTree (go);
-			foreach (var b in Behaviours ())
-				if (!b.started && b.awoken && Running (b)) {
-					b.started = true;
-					Call (b, "Start");
-				}
+			bool again = true;
+			while (again) {
+				again = false;
+				foreach (var go in Live ())
+					AwakeTree (go);
+				foreach (var b in Behaviours ())
+					if (!b.started && b.awoken && Running (b)) {
+						b.started = again = true;
+						Call (b, "Start");
+					}
+			}
 		}
 
 		static List<GameObject> Live ()
