@@ -149,8 +149,8 @@ public class Ball_Reverse_move : MonoBehaviour
 		counter++;
 		// The colour check is skipped for the first 20 contact ticks of the level, which gives a
 		// grace period at the start; counter is never reset, so after that the check runs on every
-		// tick.
-		if (counter > 20) {
+		// tick until a fail is recorded.
+		if (counter > 20 && !isFailed) {
 			
 			if (PlayerPrefs.GetInt ("PlayerSelected") == 1) {
 				var PlatformTag = col.gameObject.tag;
@@ -201,7 +201,7 @@ public class Ball_Reverse_move : MonoBehaviour
 			
 			pause.GetComponent<BoxCollider>().enabled= false;
 			anim1.SetTrigger("down");
-			
+			isFailed = true;
 			Ball_jump.stop_jump = false;
 		}
 		
@@ -212,8 +212,7 @@ public class Ball_Reverse_move : MonoBehaviour
 			transparent.GetComponent<UISprite>().enabled = true;
 
 			pause.GetComponent<BoxCollider>().enabled= false;
-			// A fail that already happened stops the win animation, but the level unlock below
-			// still runs.
+			// A fail that already happened stops the win animation and the level unlock below.
 			if(isFailed == false)
 			{
 				anim.SetTrigger("windown");
@@ -223,7 +222,7 @@ public class Ball_Reverse_move : MonoBehaviour
 			
 			// Only raises open_level. Replaying an earlier level never lowers progress; for
 			// example, winning level 3 when open_level is 7 leaves it at 7.
-			if(PlayerPrefs.GetInt("current level")+1 > PlayerPrefs.GetInt("open_level")){
+			if(PlayerPrefs.GetInt("current level")+1 > PlayerPrefs.GetInt("open_level") && isFailed == false){
 				
 				PlayerPrefs.SetInt("open_level",PlayerPrefs.GetInt("current level")+1);
 			}
@@ -319,8 +318,7 @@ public class Ball_Reverse_move : MonoBehaviour
 				}
 				
 				
-				// Destroy is delayed 1 s and this runs on each contact tick, so it can repeat
-				// before removal; player_down = true pulls the wreck downward.
+				// Destroy is delayed 1 s; player_down = true pulls the wreck downward.
 				Destroy(gameObject,1);					
 				player_down = true;
 				Reverse_Platform.stop_platform = false;

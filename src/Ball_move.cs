@@ -156,8 +156,8 @@ public class Ball_move : MonoBehaviour
 			smokeParticle.Stop ();
 			transparent.GetComponent<UISprite>().enabled = true;
 			pause.GetComponent<BoxCollider>().enabled = false;
-			// The win animation and the completion flag are skipped if a fail was already
-			// recorded.
+			// The win animation, the completion flag and the level unlock are skipped if a fail was
+			// already recorded.
 			if (!isfailed) {
 				anim.SetTrigger ("windown");
 				islevelcomplt = true;
@@ -171,7 +171,7 @@ public class Ball_move : MonoBehaviour
 			print ("current level...."+PlayerPrefs.GetInt ("current level"));
 			// open_level only ever grows: replaying an earlier level never lowers it. Example:
 			// current 3, open 5, so it stays at 5. Current 5, open 5, so it becomes 6.
-			if (PlayerPrefs.GetInt ("current level") + 1 > PlayerPrefs.GetInt ("open_level")) {
+			if (PlayerPrefs.GetInt ("current level") + 1 > PlayerPrefs.GetInt ("open_level") && !isfailed) {
 				PlayerPrefs.SetInt ("open_level", PlayerPrefs.GetInt ("current level")+1);
 			}
 		}
@@ -198,9 +198,10 @@ public class Ball_move : MonoBehaviour
 		// takes effect on the next contact frame.
 		value_of_color = PlayerPrefs.GetInt ("color_value");
 		// counter is never reset, so only the first 10 stay frames of the whole life are ignored,
-		// giving a brief grace before colour checks begin. After that every stay frame is checked.
+		// giving a brief grace before colour checks begin. After that every stay frame is checked
+		// until a fail is recorded, so the fail effects play once.
 		counter++;
-		if (counter > 10) {
+		if (counter > 10 && !isfailed) {
 			// Only selections 1 and 2 are checked, so any other value never fails on colour.
 			if (PlayerPrefs.GetInt ("PlayerSelected") == 1) {
 				string tag=col.gameObject.tag;

@@ -223,7 +223,7 @@ public class JetPower_Color : MonoBehaviour
             Jet.SetActive(true);
             jetRelease.Play();
             // A stored "sound" of 0 means sound is on.
-            if (PlayerPrefs.GetInt("sound") == 0)
+            if (PlayerPrefs.GetInt("sound") == 0 && !JetSound.isPlaying)
             {
                 JetSound.Play();
             }

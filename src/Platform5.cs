@@ -56,11 +56,10 @@ public class Platform5 : MonoBehaviour
 			print (" pause button sound  " + buttonSound.isPlaying);
 		}
 		// Scrolling and jumping stay off for one second after the hint closes, then start_again
-		// turns them back on.
+		// turns them back on. hint2down stays true until then, so Pause_Forward refuses to pause.
 		stop_platform=false;
 		Ball_jump.stop_jump=false;
-		hint2down=false;
-		// hint3down is also cleared here, and Pause_Forward checks it.
+		// hint3down is cleared here, and Pause_Forward checks it.
 		hint3down=false;
 		hint2_anim.SetTrigger ("hintup");
 		StartCoroutine (start_again ());
@@ -73,6 +72,6 @@ public class Platform5 : MonoBehaviour
 		
 		stop_platform=true;
 		Ball_jump.stop_jump=true;
-		
+		hint2down=false;
 	}
 }

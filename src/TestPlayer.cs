@@ -80,6 +80,9 @@ public class TestPlayer : MonoBehaviour {
 		isOnceFlg = false;
 		isHelpDown = false;
 		isOnceFlg1 = false;
+		flg_help = false;
+		flg_help2 = false;
+		flg_tween = false;
 
 		transparent.GetComponent<UISprite> ().enabled = false;
 		Tryagain = GameObject.Find ("TryAgain");

@@ -37,8 +37,8 @@ public class new_player_move : MonoBehaviour
 	
 	void Update ()
 	{
-		// GetKey adds an impulse on every frame the key is held while jump is true.
-		if(Input.GetKey(KeyCode.UpArrow) && jump==true)
+		// Each press adds one impulse while jump is true.
+		if(Input.GetKeyDown(KeyCode.UpArrow) && jump==true)
 		{
 			print ("jump ");
 			rb.AddForce(Vector3.up*up_speed,ForceMode.Impulse);

@@ -68,6 +68,7 @@ public class pause_script : MonoBehaviour {
 			print (" back button sound  " + buttonSound.isPlaying);
 		}
 
+		Time.timeScale = 1f;
 		SceneManager.LoadScene ("newLevelPage");
 	}
 

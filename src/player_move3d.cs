@@ -63,6 +63,7 @@ public class player_move3d : MonoBehaviour {
 		stop_coins = true;
 		power_on = true;
 		StopColorSound = true;
+		count = 1;
 		flg = false;
 		flg_help = false;
 		flg_help2 = false;
@@ -92,7 +93,6 @@ public class player_move3d : MonoBehaviour {
 		// run start.
 		if (!Respawning.isSaveLand) {
 			ScoreCount = 0;
-			count = 1;
 			noOfCoins = 0;
 			noOfSamosa = 0;
 			spawn_no = 0;
@@ -335,7 +335,9 @@ public class player_move3d : MonoBehaviour {
 					if (flg_shop == false) {
 						iTween.MoveTo (Resapwn, iTween.Hash ("position", new Vector3 (Resapwn.transform.position.x, 0, 0), "time", 0.5f, "easetype", iTween.EaseType.easeOutBounce));
 						isRespawn = true;
-						WrongColorSound.Play ();
+						if (PlayerPrefs.GetInt ("sound") == 0) {
+							WrongColorSound.Play ();
+						}
 						print ("meeee.......................");
 						WrongBlastParticle.startColor = Color.white;
 						WrongBlastParticle.Play ();

@@ -179,9 +179,12 @@ namespace UnityEngine
 	{
 		public bool mute;
 		[NonSerialized] bool playing;
+		[NonSerialized] float startedAt;
 
 		public bool isPlaying { get { return playing; } }
-		public void Play () { playing = true; }
+		/// <summary>The playback position: Play starts the clip again from 0.</summary>
+		public float time { get { return playing ? Time.time - startedAt : 0f; } }
+		public void Play () { playing = true; startedAt = Time.time; }
 		public void Stop () { playing = false; }
 	}
 

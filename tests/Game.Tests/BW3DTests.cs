@@ -96,6 +96,7 @@ namespace Game.Tests
 			Assert.Equal (2, Pref ("Save_Samosa"));
 			Assert.True (Get<Rigidbody> ("motuPlayer").isKinematic);
 			Assert.True (Find ("jet1").activeSelf);
+			Assert.True (Get<AudioSource> ("JetSound").time > 0.5f);
 			Assert.Equal (4f, Y ("motuPlayer"), 1);
 			float x = X ("motuPlayer");
 			game.Run ("drag 3 4 3 4.1");
@@ -181,6 +182,8 @@ namespace Game.Tests
 			game.Run ("wait 1");
 			Assert.False (Get<Rigidbody> ("motuPlayer").isKinematic);
 			Assert.True (Score > score);
+			game.Run ("key Space");
+			Assert.Equal ("Motu_black", Texture ("motuBody")); // the first swap after the reload
 
 			game.Run ("place motuPlayer 0 -10 0", "wait 1", "click WatchVideo onWatchVideoClick", "wait 4");
 			Assert.Equal (150, Pref ("SaveCoins_bw"));

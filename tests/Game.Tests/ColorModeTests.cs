@@ -124,6 +124,15 @@ namespace Game.Tests
 			Assert.Equal (Vector3.one, Find ("ChangeYellow").transform.localScale);
 		}
 
+		[Fact] // issue 20
+		public void AReplayBeforeTheFirstRunHelpEndsShowsItAgain ()
+		{
+			var game = Colour (help: 0).Run ("wait 1", "click help_color help_click", "wait 15", "click pause Replay", "wait 0.1", "touch motuPlayer base", "wait 1");
+			Assert.Equal ("help1down", Get<Animator> ("help_color").lastTrigger);
+			game.Run ("click help_color help_click", "wait 15");
+			Assert.Equal (Vector3.one, Find ("ChangeGreen").transform.localScale);
+		}
+
 		[Fact]
 		public void TapJumpsAndADoubleTapFliesTheJetUntilTheBarIsEmpty ()
 		{
@@ -135,6 +144,7 @@ namespace Game.Tests
 			Assert.Equal (2, Pref ("SamosaCount_Color"));
 			Assert.Equal (4, Y ("motuPlayer"), 1);
 			Assert.True (Get<Rigidbody> ("motuPlayer").isKinematic);
+			Assert.True (Get<AudioSource> ("JetPower").time > 0.5f); // the jet sound plays on, not restarted each frame
 			game.Run ("drag 3 2 3 2.1");
 			Assert.True (X ("motuPlayer") > 0.5f);
 			game.Run ("wait 5", "touch motuPlayer samosa");

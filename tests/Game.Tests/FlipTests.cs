@@ -180,6 +180,16 @@ namespace Game.Tests
 			}
 		}
 
+		[Fact] // issue 20
+		public void AWrongColourPlaysItsFailSoundOnce ()
+		{
+			foreach (var level in new[] { 1, 11 }) {
+				Level (level).Run ("touch motuFlip red", "wait 0.8");
+				Assert.Equal ("down", Failed ());
+				Assert.True (Get<AudioSource> ("WrongColorSound").time > 0.4f, "level " + level);
+			}
+		}
+
 		[Fact]
 		public void EachColourFailsOnTheOthers ()
 		{

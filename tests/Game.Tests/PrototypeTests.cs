@@ -49,6 +49,8 @@ namespace Game.Tests
 			Assert.Equal ("down", Trigger ("win"));
 			game.Run ("click Back_To_Main Back_To_Main");
 			Assert.Equal ("newLevelPage", Scene);
+			new Game ("BW_2D").Run ("tap pause", "click Back_To_Main Back_To_Main");
+			Assert.Equal (1f, Time.timeScale);
 			new Game ("BW_2D").Run ("click Exit_game Exit_game");
 			Assert.True (Engine.quit);
 			foreach (var fail in new[] { "black", "boundary" }) {
