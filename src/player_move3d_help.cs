@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -204,12 +203,12 @@ public class player_move3d_help : MonoBehaviour
 		pause.GetComponent<BoxCollider>().enabled = false;
 		// All help and exit flags start false; the help chain begins from the base and
 		// baseupcollider triggers.
-		help1 = (help2 = (help3 = (help4 = (help5 = (help6 = (exit1 = (exit2 = (exit3 = (exit4 = false)))))))));
+		help1 = help2 = help3 = help4 = help5 = help6 = exit1 = exit2 = exit3 = exit4 = false;
 		helpjumpstopplayerup = false;
-		jumpHelp.SetActive(value: false);
-		ColorChangeHelp.SetActive(value: false);
-		start_label.SetActive(value: false);
-		start_btn.SetActive(value: false);
+		jumpHelp.SetActive(false);
+		ColorChangeHelp.SetActive(false);
+		start_label.SetActive(false);
+		start_btn.SetActive(false);
 		score = GameObject.Find("Score").GetComponent<UILabel>();
 		highScores = GameObject.Find("HighScores").GetComponent<UILabel>();
 		highScores.text = PlayerPrefs.GetInt("save_highscore3d").ToString();
@@ -254,11 +253,11 @@ public class player_move3d_help : MonoBehaviour
 		}
 		if (Input.GetKeyDown(KeyCode.UpArrow) && move_up)
 		{
-			UnityEngine.Debug.Log("move up");
+			Debug.Log("move up");
 			if (PlayerPrefs.GetInt("sound") == 0)
 			{
 				jumpSound.Play();
-				UnityEngine.Debug.Log("jump sound  " + jumpSound.isPlaying);
+				Debug.Log("jump sound  " + jumpSound.isPlaying);
 			}
 			rb.AddForce(Vector3.up * up_speed, ForceMode.Impulse);
 			GetComponent<Animator>().SetTrigger("jump_up");
@@ -273,7 +272,7 @@ public class player_move3d_help : MonoBehaviour
 				if (PlayerPrefs.GetInt("sound") == 0)
 				{
 					ColorTransformSound.Play();
-					UnityEngine.Debug.Log("color sound  " + ColorTransformSound.isPlaying);
+					Debug.Log("color sound  " + ColorTransformSound.isPlaying);
 				}
 				if (gameObject.name == "motuPlayer")
 				{
@@ -289,7 +288,7 @@ public class player_move3d_help : MonoBehaviour
 				if (PlayerPrefs.GetInt("sound") == 0)
 				{
 					ColorTransformSound.Play();
-					UnityEngine.Debug.Log("color sound  " + ColorTransformSound.isPlaying);
+					Debug.Log("color sound  " + ColorTransformSound.isPlaying);
 				}
 				if (gameObject.name == "motuPlayer")
 				{
@@ -304,7 +303,7 @@ public class player_move3d_help : MonoBehaviour
 		// Below y = -9 the player is treated as fallen. This block runs every frame while it stays
 		// below, so flg_shop and StopColorSound keep the respawn trigger and the falling sound to
 		// a single time.
-		if (base.transform.position.y < -9f)
+		if (transform.position.y < -9f)
 		{
 			stop_score = true;
 			move_up = false;
@@ -344,7 +343,7 @@ public class player_move3d_help : MonoBehaviour
 		}
 		if (Respawning.rendererEnable)
 		{
-			UnityEngine.Debug.Log("spawn no. " + spawn_no);
+			Debug.Log("spawn no. " + spawn_no);
 			if (spawn_no == 1)
 			{
 				smokeParticle.startColor = Color.black;
@@ -395,47 +394,47 @@ public class player_move3d_help : MonoBehaviour
 			if (spawn_no == 3)
 			{
 				RendererEnable();
-				base.transform.position = new Vector3(base.transform.position.x + 1f, base.transform.position.y + 15f, base.transform.position.z);
+				transform.position = new Vector3(transform.position.x + 1f, transform.position.y + 15f, transform.position.z);
 				rb.isKinematic = true;
 				// The player is raised 15 units and moved 1 forward, then coloured opposite to the
 				// next platform's tag so the landing is on a platform it can stand on; with no
 				// next platform it takes the second texture.
-				GameObject gameObject = Respawn_CheckPlatform();
+				GameObject nextPlatform = Respawn_CheckPlatform();
 				colorChange.GetComponent<BoxCollider>().enabled = true;
 				jump.GetComponent<BoxCollider>().enabled = true;
-				if (gameObject != null && gameObject.gameObject.tag == "white")
+				if (nextPlatform != null && nextPlatform.gameObject.tag == "white")
 				{
-					if (base.gameObject.name == "motuPlayer")
+					if (gameObject.name == "motuPlayer")
 					{
 						myRenderer1[0].material.mainTexture = textures1[0];
 					}
-					else if (base.gameObject.name == "patluPlayer")
+					else if (gameObject.name == "patluPlayer")
 					{
 						myRenderer2[0].material.mainTexture = textures2[0];
 					}
 					smokeParticle.startColor = Color.black;
 					smokeParticle.Play();
 				}
-				else if (gameObject != null && gameObject.gameObject.tag == "black")
+				else if (nextPlatform != null && nextPlatform.gameObject.tag == "black")
 				{
-					if (base.gameObject.name == "motuPlayer")
+					if (gameObject.name == "motuPlayer")
 					{
 						myRenderer1[0].material.mainTexture = textures1[1];
 					}
-					else if (base.gameObject.name == "patluPlayer")
+					else if (gameObject.name == "patluPlayer")
 					{
 						myRenderer2[0].material.mainTexture = textures2[1];
 					}
 					smokeParticle.startColor = Color.white;
 					smokeParticle.Play();
 				}
-				else if (gameObject == null)
+				else if (nextPlatform == null)
 				{
-					if (base.gameObject.name == "motuPlayer")
+					if (gameObject.name == "motuPlayer")
 					{
 						myRenderer1[0].material.mainTexture = textures1[1];
 					}
-					else if (base.gameObject.name == "patluPlayer")
+					else if (gameObject.name == "patluPlayer")
 					{
 						myRenderer2[0].material.mainTexture = textures2[1];
 					}
@@ -455,14 +454,14 @@ public class player_move3d_help : MonoBehaviour
 		if (help1 && jump_bw_3d_help.playerJumped)
 		{
 			startMoveAll();
-			jumpHelp.SetActive(value: false);
+			jumpHelp.SetActive(false);
 			help1 = false;
 		}
 		if (help2 && Color_Change_help.colorchanged)
 		{
-			ColorChangeHelp.SetActive(value: false);
+			ColorChangeHelp.SetActive(false);
 			colorChange.GetComponent<BoxCollider>().enabled = false;
-			jumpHelp.SetActive(value: true);
+			jumpHelp.SetActive(true);
 			jump.GetComponent<BoxCollider>().enabled = true;
 			help1 = true;
 			help2 = false;
@@ -470,13 +469,13 @@ public class player_move3d_help : MonoBehaviour
 		if (help3 && jump_bw_3d_help.playerJumped)
 		{
 			startMoveAll();
-			jumpHelp.SetActive(value: false);
+			jumpHelp.SetActive(false);
 			help3 = false;
 		}
 		if (help4 && jump_bw_3d_help.playerJumped)
 		{
-			UnityEngine.Debug.Log("meee.....");
-			jumpHelp.SetActive(value: false);
+			Debug.Log("meee.....");
+			jumpHelp.SetActive(false);
 			StopAll();
 			help5 = true;
 			help4 = false;
@@ -494,7 +493,7 @@ public class player_move3d_help : MonoBehaviour
 		if (help6 && Color_Change_help.colorchanged)
 		{
 			rb.isKinematic = false;
-			ColorChangeHelp.SetActive(value: false);
+			ColorChangeHelp.SetActive(false);
 			script_platform.stop_platform = true;
 			CoinsMove.stop_coin = true;
 			stop_score = false;
@@ -514,17 +513,17 @@ public class player_move3d_help : MonoBehaviour
 			if (AllPlatforms.transform.GetChild(ChildNo).gameObject.tag == "white" && myRenderer1[0].material.mainTexture.name == "Motu_white")
 			{
 				StartCoroutine(waitForColorjumpHelpActive());
-				UnityEngine.Debug.Log("change color..........");
+				Debug.Log("change color..........");
 			}
 			else if (AllPlatforms.transform.GetChild(ChildNo).gameObject.tag == "black" && myRenderer1[0].material.mainTexture.name == "Motu_black")
 			{
 				StartCoroutine(waitForColorjumpHelpActive());
-				UnityEngine.Debug.Log("change color..........");
+				Debug.Log("change color..........");
 			}
 			else
 			{
 				StartCoroutine(waitForjumpHelpActive());
-				UnityEngine.Debug.Log("only jump..........");
+				Debug.Log("only jump..........");
 			}
 		}
 		else if (PlayerPrefs.GetInt("PlayerSelected") == 2)
@@ -532,17 +531,17 @@ public class player_move3d_help : MonoBehaviour
 			if (AllPlatforms.transform.GetChild(ChildNo).gameObject.tag == "white" && myRenderer2[0].material.mainTexture.name == "Patlu_White")
 			{
 				StartCoroutine(waitForColorjumpHelpActive());
-				UnityEngine.Debug.Log("change color..........");
+				Debug.Log("change color..........");
 			}
 			else if (AllPlatforms.transform.GetChild(ChildNo).gameObject.tag == "black" && myRenderer2[0].material.mainTexture.name == "Patlu_Black")
 			{
 				StartCoroutine(waitForColorjumpHelpActive());
-				UnityEngine.Debug.Log("change color..........");
+				Debug.Log("change color..........");
 			}
 			else
 			{
 				StartCoroutine(waitForjumpHelpActive());
-				UnityEngine.Debug.Log("only jump..........");
+				Debug.Log("only jump..........");
 			}
 		}
 	}
@@ -554,7 +553,7 @@ public class player_move3d_help : MonoBehaviour
 	private IEnumerator HelpPopUP_BeforeHelpScene()
 	{
 		yield return new WaitForSeconds(1f);
-		UnityEngine.Debug.Log("base collided...");
+		Debug.Log("base collided...");
 		StopAll();
 		iTween.MoveTo(HelpPopUp, iTween.Hash("position", new Vector3(HelpPopUp.transform.position.x, 0.4f, 0f), "time", 0.5f, "easetype", iTween.EaseType.easeInBounce));
 		yield return new WaitForSeconds(8f);
@@ -609,7 +608,7 @@ public class player_move3d_help : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.2f);
 		jump_bw_3d_help.playerJumped = false;
-		jumpHelp.SetActive(value: true);
+		jumpHelp.SetActive(true);
 		jump.GetComponent<BoxCollider>().enabled = true;
 		help4 = true;
 	}
@@ -618,7 +617,7 @@ public class player_move3d_help : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.2f);
 		jump_bw_3d_help.playerJumped = false;
-		jumpHelp.SetActive(value: true);
+		jumpHelp.SetActive(true);
 		jump.GetComponent<BoxCollider>().enabled = true;
 		help3 = true;
 	}
@@ -631,7 +630,7 @@ public class player_move3d_help : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.8f);
 		rb.isKinematic = true;
-		ColorChangeHelp.SetActive(value: true);
+		ColorChangeHelp.SetActive(true);
 		colorChange.GetComponent<BoxCollider>().enabled = true;
 		script_platform.stop_platform = false;
 		stop_score = true;
@@ -642,9 +641,9 @@ public class player_move3d_help : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.1f);
 		pause.GetComponent<BoxCollider>().enabled = false;
-		start_label.SetActive(value: true);
+		start_label.SetActive(true);
 		yield return new WaitForSeconds(0.5f);
-		start_btn.SetActive(value: true);
+		start_btn.SetActive(true);
 	}
 
 	private void OnCollisionEnter(Collision col)
@@ -779,13 +778,13 @@ public class player_move3d_help : MonoBehaviour
 			pause.GetComponent<BoxCollider>().enabled = false;
 			if (!flg_shop)
 			{
-				UnityEngine.Debug.Log("BLACKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKK");
+				Debug.Log("BLACKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKKK");
 				anim_respawn.SetTrigger("respawndown");
 				isRespawn = true;
 				if (PlayerPrefs.GetInt("sound") == 0)
 				{
 					WrongColorSound.Play();
-					UnityEngine.Debug.Log("color sound  " + WrongColorSound.isPlaying);
+					Debug.Log("color sound  " + WrongColorSound.isPlaying);
 				}
 				spawn_no = 2;
 				flg_shop = true;
@@ -805,7 +804,7 @@ public class player_move3d_help : MonoBehaviour
 	{
 		if (col.tag == "coin")
 		{
-			UnityEngine.Object.Instantiate(coinParticle_gm, col.gameObject.transform.position, Quaternion.identity);
+			Instantiate(coinParticle_gm, col.gameObject.transform.position, Quaternion.identity);
 			noOfCoins++;
 			coinLabel.text = noOfCoins.ToString();
 			// The saved coin total goes up on each pickup, so coins persist even if the run fails.
@@ -814,15 +813,15 @@ public class player_move3d_help : MonoBehaviour
 			{
 				coinSound.Play();
 			}
-			UnityEngine.Object.Destroy(col.gameObject);
+			Destroy(col.gameObject);
 		}
 		if (col.tag == "samosa")
 		{
-			UnityEngine.Object.Instantiate(coinParticle_gm, col.gameObject.transform.position, Quaternion.identity);
+			Instantiate(coinParticle_gm, col.gameObject.transform.position, Quaternion.identity);
 			noOfSamosa++;
 			samosaLabel.text = noOfSamosa.ToString();
 			PlayerPrefs.SetInt("SaveSamosa_bw", PlayerPrefs.GetInt("SaveSamosa_bw") + 1);
-			UnityEngine.Object.Destroy(col.gameObject);
+			Destroy(col.gameObject);
 			if (PlayerPrefs.GetInt("sound") == 0)
 			{
 				coinSound.Play();
@@ -840,17 +839,17 @@ public class player_move3d_help : MonoBehaviour
 			{
 				if (AllPlatforms.transform.GetChild(1).gameObject.tag == "white" && myRenderer1[0].material.mainTexture.name == "Motu_white")
 				{
-					ColorChangeHelp.SetActive(value: true);
+					ColorChangeHelp.SetActive(true);
 					StartCoroutine(waitForColorjumpHelpActive_base());
 				}
 				else if (AllPlatforms.transform.GetChild(1).gameObject.tag == "black" && myRenderer1[0].material.mainTexture.name == "Motu_black")
 				{
-					ColorChangeHelp.SetActive(value: true);
+					ColorChangeHelp.SetActive(true);
 					StartCoroutine(waitForColorjumpHelpActive_base());
 				}
 				else
 				{
-					jumpHelp.SetActive(value: true);
+					jumpHelp.SetActive(true);
 					StartCoroutine(waitForjumpHelpActive_base());
 				}
 			}
@@ -858,17 +857,17 @@ public class player_move3d_help : MonoBehaviour
 			{
 				if (AllPlatforms.transform.GetChild(1).gameObject.tag == "white" && myRenderer2[0].material.mainTexture.name == "Patlu_White")
 				{
-					ColorChangeHelp.SetActive(value: true);
+					ColorChangeHelp.SetActive(true);
 					StartCoroutine(waitForColorjumpHelpActive_base());
 				}
 				else if (AllPlatforms.transform.GetChild(1).gameObject.tag == "black" && myRenderer2[0].material.mainTexture.name == "Patlu_Black")
 				{
-					ColorChangeHelp.SetActive(value: true);
+					ColorChangeHelp.SetActive(true);
 					StartCoroutine(waitForColorjumpHelpActive_base());
 				}
 				else
 				{
-					jumpHelp.SetActive(value: true);
+					jumpHelp.SetActive(true);
 					StartCoroutine(waitForjumpHelpActive_base());
 				}
 			}
@@ -975,7 +974,7 @@ public class player_move3d_help : MonoBehaviour
 		{
 			// LastCollidedObj is only set in OnCollisionStay, so this log requires at least one
 			// ground contact before a respawn.
-			UnityEngine.Debug.Log("last collided obj...." + LastCollidedObj.name);
+			Debug.Log("last collided obj...." + LastCollidedObj.name);
 			// Returns the platform after the last one touched; if the last platform is the final
 			// child, or was never in AllPlatforms, the method returns null.
 			if (LastCollidedObj == AllPlatforms.transform.GetChild(i).gameObject && i + 1 < AllPlatforms.transform.childCount)
