@@ -51,7 +51,7 @@ public class Pause_Forward : MonoBehaviour
 		if(!Platform1.hint1down &&  !Platform5.hint2down && !Platform5.hint3down && !Platform6.hint4down && !Platform9.hint3down )
 		{
 			isPaused_frwrd=true;
-            iTween.MoveTo(pause, iTween.Hash("position", new Vector3(pause.transform.position.x,(float)(0.3f),(float)0), "time", 0.5f,"easetype",iTween.EaseType.easeOutBounce));
+            iTween.MoveTo(pause, iTween.Hash("position", new Vector3(pause.transform.position.x,0.3f,0), "time", 0.5f,"easetype",iTween.EaseType.easeOutBounce));
 			platform_script.stop_platform=false;
             Platform1.stop_platform=false;
             Platform9.stop_platform=false;
@@ -79,7 +79,7 @@ public class Pause_Forward : MonoBehaviour
 	public void Resume()
 	{
 		isPaused_frwrd=false;
-        iTween.MoveTo(pause, iTween.Hash("position", new Vector3(pause.transform.position.x,(float)(100f),(float)0), "time", 0.5f,"easetype",iTween.EaseType.easeOutBounce));
+        iTween.MoveTo(pause, iTween.Hash("position", new Vector3(pause.transform.position.x,100f,0), "time", 0.5f,"easetype",iTween.EaseType.easeOutBounce));
 		platform_script.stop_platform=true;
         Platform1.stop_platform=true;
         Platform9.stop_platform=true;

@@ -65,7 +65,7 @@ public class Script2 : MonoBehaviour
 		isInstantiate=false;
 
 		// Gravity is set for the whole scene here, which shapes every jump arc.
-		Physics.gravity=new Vector3((float)0,(float)-20,(float)0);
+		Physics.gravity=new Vector3(0,-20,0);
 		if(PlayerPrefs.GetInt("PlayerSelected")==1)
 		{
 			motu.SetActive(true);

@@ -50,7 +50,7 @@ public class pause_bw3d : MonoBehaviour
 		if(!IsPaused && !player_move3d.isRespawn)
 		{
 			// Brings the panel into view at y 0.2. Resume moves it back to y 40.
-			iTween.MoveTo(pause, iTween.Hash("position", new Vector3(pause.transform.position.x,(float)(0.2f),(float)0), "time", 0.5f,"easetype",iTween.EaseType.easeOutBounce));
+			iTween.MoveTo(pause, iTween.Hash("position", new Vector3(pause.transform.position.x,0.2f,0), "time", 0.5f,"easetype",iTween.EaseType.easeOutBounce));
 			player_move3d.stop_score=true;
 			script_platform.stop_platform=false;
 			CoinsMove.stop_coin=false;
@@ -80,7 +80,7 @@ public class pause_bw3d : MonoBehaviour
 	public void Resume()
 	{
 		IsPaused=false;
-		iTween.MoveTo(pause, iTween.Hash("position", new Vector3(pause.transform.position.x,(float)(40f),(float)0), "time", 0.5f,"easetype",iTween.EaseType.easeOutBounce));
+		iTween.MoveTo(pause, iTween.Hash("position", new Vector3(pause.transform.position.x,40f,0), "time", 0.5f,"easetype",iTween.EaseType.easeOutBounce));
 		if(motu.activeInHierarchy)
 		{
 			motu.GetComponent<Rigidbody>().isKinematic=false;
