@@ -119,7 +119,7 @@ namespace Game.Tests
 			Assert.False (Find ("jet1").activeSelf);
 		}
 
-		[Fact] // issue 14
+		[Fact]
 		public void AfterTheFirstRunHelpTheBubbleButtonTakesClicks ()
 		{
 			Play ("patlu", helpSeen: false).Run ("wait 4", "click BubbleHelp ClickBubbleHelp", "wait 2", "click JetHelp ClickJetHelp", "click power_click PowerUp");

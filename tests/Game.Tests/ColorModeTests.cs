@@ -124,7 +124,7 @@ namespace Game.Tests
 			Assert.Equal (Vector3.one, Find ("ChangeYellow").transform.localScale);
 		}
 
-		[Fact] // issue 20
+		[Fact]
 		public void AReplayBeforeTheFirstRunHelpEndsShowsItAgain ()
 		{
 			var game = Colour (help: 0).Run ("wait 1", "click help_color help_click", "wait 15", "click pause Replay", "wait 0.1", "touch motuPlayer base", "wait 1");
@@ -203,7 +203,7 @@ namespace Game.Tests
 			Assert.True (Lost);
 		}
 
-		[Fact] // issue 15
+		[Fact]
 		public void AReplayAfterABubbleLeavesTheJetFree ()
 		{
 			var game = Colour ().Run ("click Bubble PowerUp", "wait 31", "click pause Pause", "click pause Replay", "wait 0.1", "touch motuPlayer base", "wait 7", "tap jump", "tap jump");

@@ -134,7 +134,7 @@ namespace Game.Tests
 			Assert.Equal ("SelectPlayerScene", Scene);
 		}
 
-		[Fact] // issue 11
+		[Fact]
 		public void WithPatluChosenMotusMusicStops ()
 		{
 			Level (11, 2);
@@ -145,7 +145,7 @@ namespace Game.Tests
 			Assert.False (Get<AudioSource> ("PlayAreaSound").isPlaying);
 		}
 
-		[Fact] // issue 15
+		[Fact]
 		public void RollBallShowsTheChosenCharacterAndItTakesTheColour ()
 		{
 			Level (1, 2).Run ("click Red Change_Red");
@@ -156,7 +156,7 @@ namespace Game.Tests
 			Assert.Equal ("Motu_yellow", Get<Renderer> ("motuFlip").material.mainTexture.name);
 		}
 
-		[Fact] // issue 14
+		[Fact]
 		public void AColourModePauseAndHomeDoNotHoldHint2 ()
 		{
 			var game = new Game ("newModeScene");
@@ -180,7 +180,7 @@ namespace Game.Tests
 			}
 		}
 
-		[Fact] // issue 20
+		[Fact]
 		public void AWrongColourPlaysItsFailSoundOnce ()
 		{
 			foreach (var level in new[] { 1, 11 }) {
